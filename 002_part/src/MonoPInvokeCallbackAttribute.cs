@@ -1,0 +1,9 @@
+using System;
+
+public sealed class MonoPInvokeCallbackAttribute : System.Attribute
+{
+    /// <summary>
+    /// The type argument is discarded; only the attribute's presence is kept.
+    /// </summary>
+    public MonoPInvokeCallbackAttribute(Type type) { }
+}
