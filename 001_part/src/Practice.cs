@@ -18,6 +18,13 @@ public class Practice : MonoBehaviour
     public virtual void OnGUI()
     {
         intsec = ((int)(sec));
+        if (intsec >= 60)
+        {
+            minutes++;
+            // Rolls over before formatting and keeps the fraction, so 60.02 seconds shows "1:00".
+            sec -= 60;
+            intsec = ((int)(sec));
+        }
         if (intsec < 10)
         {
             // Pads single digits, so 7 seconds shows as "07".
@@ -26,12 +33,6 @@ public class Practice : MonoBehaviour
         else
         {
             seconds = intsec;
-        }
-        if (intsec >= 60)
-        {
-            minutes++;
-            // Resetting to zero drops the fraction past sixty, so 60.02 seconds restarts at 0.
-            sec = 0;
         }
         time = minutes + ":" + seconds;
         Debug.Log(time);

@@ -420,9 +420,8 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// i == 1 flips effects only. i == 0 also flips music, but music flips from its own state, so
-    /// the two can fall out of step. For example, with music off and sound on, i == 0 turns sound
-    /// off and music on.
+    /// i == 1 flips effects only. i == 0 also sets music to the new sound state, so with music off
+    /// and sound on, i == 0 turns sound off and leaves music off.
     /// </summary>
     public void SoundToggle(int i)
     {
@@ -433,7 +432,7 @@ public class GameManager : MonoBehaviour
             {
                 j.GetComponent<Image>().sprite = soundOff;
             }
-            if (i == 0)
+            if (i == 0 && musicIsON)
             {
                 MusicToggle();
             }
@@ -449,7 +448,7 @@ public class GameManager : MonoBehaviour
             {
                 k.GetComponent<Image>().sprite = soundOn;
             }
-            if (i == 0)
+            if (i == 0 && !musicIsON)
             {
                 MusicToggle();
             }
