@@ -34,10 +34,10 @@ static string Show(GameManager gm)
     GoogleMobileAdsDemoScript ads = gm.GetComponent<GoogleMobileAdsDemoScript>();
     GameObject ball = GameObject.FindGameObjectWithTag("Player");
     Camera cam = gm.mainCamera;
-    string Clip(string name) => all.FirstOrDefault(g => g.name == name)?.GetComponent<Animation>()?.playing;
+    string Clip(GameObject g) => g.GetComponent<Animation>()?.playing;
     return string.Join("\n",
-        "screens: " + string.Join(", ", screens.Where(s => all.Any(g => g.name == s)).Select(s => s + (Clip(s) != null ? " (opening)" : "")))
-            + "; clicked: " + string.Join(", ", all.Where(g => Clip(g.name) == "Click").Select(g => g.name)),
+        "screens: " + string.Join(", ", all.Where(g => screens.Contains(g.name)).Select(g => g.name + (Clip(g) != null ? " (opening)" : "")))
+            + "; clicked: " + string.Join(", ", all.Where(g => Clip(g) == "Click").Select(g => g.name)),
         $"level {levels.currentLevel + 1} of {levels.levels.Length}, lives {gm.player_Left_Num.text}, escape state {gm.toControllEscape}, time scale {Time.timeScale:F2}",
         $"slider {gm.slider.value:F2} {(gm.locked ? "locked" : "sweeping")} ({gm.lockSliderValue_Button.GetComponent<Image>().sprite}, {gm.lockSliderValue_Button.GetComponent<Image>().color})",
         $"camera preset {gm.mainCamPos_Num}: {(cam.orthographic ? "orthographic size " + cam.orthographicSize : "perspective")} at {cam.transform.position} rotation {cam.transform.rotation}; down view {(gm.downView_Camera.gameObject.activeSelf ? "on" : "off")} ({gm.Camera_Down_Look.GetComponent<Image>().color})",
