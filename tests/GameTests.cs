@@ -342,9 +342,15 @@ public class GameTests : IDisposable
         Transform line = Active("Killer", "Killer_Line").transform, axe = Active("Killer", "Axe").transform;
         Transform ring = Active("Untagged", "Ring").transform;
         Quaternion axeStart = axe.rotation;
+        GameObject tilted = new GameObject("Tilted Axe");
+        tilted.transform.rotation = Quaternion.Euler(30, 0, 120);
+        Axe tiltedAxe = tilted.AddComponent<Axe>();
+        tiltedAxe.from_Z_Rot = 120; tiltedAxe.target_Z_Rot = -30; tiltedAxe.rotationSpeed = 2;
         s.Wait(3);
         Assert.InRange(line.position.x, -4.9f, 3.5f);
         Assert.NotEqual(axeStart, axe.rotation);
+        // The swing keeps the axe's own tilt.
+        Assert.Equal(30, tilted.transform.eulerAngles.x, 1);
         Assert.NotEqual(Quaternion.identity, ring.rotation);
 
         Ball().transform.position = new Vector3(0, 0.5f, 20);

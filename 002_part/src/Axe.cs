@@ -11,8 +11,8 @@ public class Axe : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        fromRot = Quaternion.Euler(transform.rotation.x, transform.rotation.y, from_Z_Rot);
-        targetRot = Quaternion.Euler(transform.rotation.x, transform.rotation.y, target_Z_Rot);
+        fromRot = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, from_Z_Rot);
+        targetRot = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, target_Z_Rot);
     }
 
     // Update is called once per frame
@@ -32,14 +32,14 @@ public class Axe : MonoBehaviour
             transform.rotation = Quaternion.Lerp(transform.rotation, targetRot, Time.deltaTime * rotationSpeed);
             // Below 0.1 the rotation snaps to from_Z_Rot and the swing starts over.
             if (transform.rotation.z < .1)
-                transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y, from_Z_Rot);
+                transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, from_Z_Rot);
         }
         if (invertDirection==true) //rotating counter clockwise
         {
             transform.rotation = Quaternion.Lerp(transform.rotation, fromRot, Time.deltaTime * rotationSpeed);
 
             if (transform.rotation.z > .97f)
-                transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y, target_Z_Rot);
+                transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, target_Z_Rot);
         }
     }
 }

@@ -47,6 +47,20 @@ namespace UnityEngine
             return Axis(new Vector3(0, 1, 0), y) * Axis(new Vector3(1, 0, 0), x) * Axis(new Vector3(0, 0, 1), z);
         }
 
+        /// <summary>The degrees that Euler takes back, each in 0..360.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                float sx = Math.Max(-1, Math.Min(1, -2 * (y * z - w * x)));
+                float ex = (float)Math.Asin(sx), ey = (float)Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
+                float ez = (float)Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
+                return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
+            }
+        }
+
+        static float Degrees(float radians) { float d = radians / Mathf.Deg2Rad % 360; return d < 0 ? d + 360 : d; }
+
         static Quaternion Axis(Vector3 axis, float degrees)
         {
             float half = degrees * Mathf.Deg2Rad / 2, s = (float)Math.Sin(half);

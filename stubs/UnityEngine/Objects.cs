@@ -147,6 +147,7 @@ namespace UnityEngine
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
 
