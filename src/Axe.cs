@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Axe : MonoBehaviour
 {
-    public float f;
+    public float quaternionZ;
     public bool invertDirection;
     public float rotationSpeed;
     public float from_Z_Rot, target_Z_Rot;
@@ -19,7 +19,7 @@ public class Axe : MonoBehaviour
     void Update()
     {
         // This is the quaternion z component, between -1 and 1, not degrees.
-        f = transform.rotation.z;
+        quaternionZ = transform.rotation.z;
         Controll();
     }
 

@@ -18,7 +18,7 @@ public class ChangingTextures : MonoBehaviour
     /// Last index drawn by ChangingRandomTexture; it stays at its old value when random select is
     /// off.
     /// </summary>
-    public int f;
+    public int textureIndex;
 
     /// <summary>
     /// Each of the four texture arrays needs at least nine entries, since indices 0 to 8 are read
@@ -52,17 +52,17 @@ public class ChangingTextures : MonoBehaviour
     /// </summary>
     public void ChangingRandomTexture()
     {
-        // The int overload of Random.Range excludes the upper bound, so f is 0 to 8 inclusive,
-        // which matches the nine branches in each texture method.
-        f = Random.Range(0, 9);
+        // The int overload of Random.Range excludes the upper bound, so textureIndex is 0 to 8
+        // inclusive, which matches the nine branches in each texture method.
+        textureIndex = Random.Range(0, 9);
         // When the flag is off, the materials keep whatever texture they already hold and only the
         // label changes.
         if (GetComponent<SavingGameData>().randomSelectON)
         {
-            PlayerTextureChange(f);
-            FloorBoardTextureChange(f);
-            RingObstaclesTextureChange(f);
-            BgWallTextureChange(f);
+            PlayerTextureChange(textureIndex);
+            FloorBoardTextureChange(textureIndex);
+            RingObstaclesTextureChange(textureIndex);
+            BgWallTextureChange(textureIndex);
             randomSelectText.text = "Random Select ON";
         }
         else if (GetComponent<SavingGameData>().randomSelectON == false)
