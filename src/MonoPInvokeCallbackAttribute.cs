@@ -1,6 +1,6 @@
 using System;
 
-public sealed class MonoPInvokeCallbackAttribute : System.Attribute
+public sealed class MonoPInvokeCallbackAttribute : Attribute
 {
     /// <summary>
     /// The type argument is discarded; only the attribute's presence is kept.

@@ -7,8 +7,8 @@ public class Practice : MonoBehaviour
     public float sec = 0.0f;
     public int intsec = 0;
     public int minutes = 0;
-    public System.Object seconds;
-    public System.Object time;
+    public object seconds;
+    public object time;
     public virtual void Update()
     {
         // Adding frame time keeps the count independent of frame rate.
@@ -17,13 +17,13 @@ public class Practice : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        intsec = ((int)(sec));
+        intsec = (int)sec;
         if (intsec >= 60)
         {
             minutes++;
             // Rolls over before formatting and keeps the fraction, so 60.02 seconds shows "1:00".
             sec -= 60;
-            intsec = ((int)(sec));
+            intsec = (int)sec;
         }
         if (intsec < 10)
         {
